@@ -12,7 +12,6 @@ namespace UnityEngine {
 
 	public class Component : Object {
 		public GameObject gameObject { get; internal set; }
-		public Transform transform { get { return gameObject.transform; } }
 	}
 
 	public class MonoBehaviour : Component {
